@@ -18,16 +18,16 @@ public class ScorePoint : MonoBehaviour {
 		
 		// A finish only counts if the countdown has not already ended the game; destroying the
 		// checkpoint keeps it from firing twice.
-		if (Checkpoint.transform.tag == "FinishCheckpoint" && CountdownTimer.gameOver != true){
+		if (Checkpoint.transform.tag == "FinishCheckpoint" && ScoreSystem.GameOver != true){
 			Destroy(Checkpoint.gameObject);
 			playerWon = true;
-			CountdownTimer.showgomenu = true;
+			ScoreSystem.showgomenu = true;
             CarControllerV2.FinishHanbrake = true;
 		}
 		
 		// Falling off ends the game only if the player has not already won.
 		if(Checkpoint.transform.tag == "FallLimit" && playerWon != true){
-			CountdownTimer.gameOver = true;
+			ScoreSystem.GameOver = true;
 		}
 	}
 		
