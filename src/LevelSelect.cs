@@ -25,6 +25,7 @@ public GUITexture SelectLamborghini;
 	
 public GUITexture BuyHummer;
 public GUITexture BuyLamborghini;
+public GUITexture FreeCoins;
 
 public static bool FreeCoinsClicked = false;
 
@@ -662,6 +663,11 @@ SelectedCar2 = false;
 }
 	
 	
+if (FreeCoins.HitTest(Input.mousePosition, Camera.main))
+{
+FreeCoinsClicked = true;
+WatchVideo.SetActive(true);
+}
 
 }
 
