@@ -15,9 +15,9 @@ public class WallTurnScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	    
-        if(VehicleX.transform.rotation.y <= 0 || VehicleX.transform.rotation.y >= 360){
-            VehicleX.transform.rotation = Quaternion.Euler(VehicleX.transform.rotation.x, 0, VehicleX.transform.rotation.z);
-            currentrotation = VehicleX.transform.rotation.y - 180;
+        if(VehicleX.transform.eulerAngles.y <= 0 || VehicleX.transform.eulerAngles.y >= 360){
+            VehicleX.transform.rotation = Quaternion.Euler(VehicleX.transform.eulerAngles.x, 0, VehicleX.transform.eulerAngles.z);
+            currentrotation = VehicleX.transform.eulerAngles.y - 180;
         }
 }
 

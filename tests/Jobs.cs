@@ -454,5 +454,9 @@ public class Jobs
 			Run(null, "collide Vehicle1 " + walls[i]);
 			Assert.Equal(headings[i], Find("Vehicle1").transform.eulerAngles.y, 1);
 		}
+		// A car turned left of its start keeps its heading between walls.
+		Find("Vehicle1").transform.rotation = Quaternion.Euler(0, -90, 0);
+		Run(null, "wait 0.1");
+		Assert.Equal(270, Find("Vehicle1").transform.eulerAngles.y, 1);
 	}
 }
