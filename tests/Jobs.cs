@@ -234,6 +234,9 @@ public class Jobs
 		Assert.Equal(1, Time.timeScale);
 		Assert.False(Shown("RestartButton"));
 		Assert.True(Get<CarControllerV2>("Vehicle1").steeringWheelControl);
+		// Touch chosen in a later pause is not undone by the next resume.
+		Run(null, "tap PauseButton", "tap OptionsButton", "tap OptionsTouch", "tap OptionsBack", "tap PauseButton", "tap ResumeButton");
+		Assert.False(Get<CarControllerV2>("Vehicle1").steeringWheelControl);
 		GameObject car = Find("Vehicle1");
 		Run(null, "tap PauseButton", "tap RestartButton");
 		Assert.Equal("Level 1", Scene);
@@ -251,9 +254,9 @@ public class Jobs
 		Run(null, "tap OptionsTilt");
 		Cars(c => Assert.True(c.useAccelerometerForSteer && !c.steeringWheelControl));
 		Run(null, "tap OptionsWheel");
-		Cars(c => Assert.True(c.steeringWheelControl));
-		Run(null, "tap OptionsTouch");
-		Cars(c => Assert.False(c.steeringWheelControl));
+		Cars(c => Assert.True(c.steeringWheelControl && !c.useAccelerometerForSteer));
+		Run(null, "tap OptionsTilt", "tap OptionsTouch");
+		Cars(c => Assert.False(c.steeringWheelControl || c.useAccelerometerForSteer));
 		Run(null, "tap OptionsBack");
 		Assert.False(Find("Options").activeSelf);
 		Assert.False(GUIControls.GamePaused);
