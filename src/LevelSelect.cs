@@ -147,6 +147,7 @@ LamborghiniCountdown = 0.1f;
 	
 ModeButtonsCountdown = 0.1f;
 LevelButtonsCountdown = 0.1f;
+Time.timeScale = 1;
 
 GameRate.GetComponent<GUITexture>().enabled = false;
 DontRate.GetComponent<GUITexture>().enabled = false;
@@ -949,7 +950,6 @@ GameRating.SetActive(false);
 PlayerPrefs.SetInt("GameRated", 1);	
 GameRate.GetComponent<GUITexture>().enabled = false;
 DontRate.GetComponent<GUITexture>().enabled = false;
-Application.OpenURL("market://details?id=com.example.cargame");
 }
 }
 }

@@ -241,8 +241,9 @@ public class Jobs
 		Run(null, "tap PauseButton", "tap RestartButton");
 		Assert.Equal("Level 1", Scene);
 		Assert.NotSame(car, Find("Vehicle1"));
-		Run(null, "tap PauseButton", "tap MenuButton");
+		Run(null, "tap PauseButton", "tap MenuButton", "tap SelectSedan");
 		Assert.Equal("LevelSelect", Scene);
+		Assert.True(Shown("SelectDayMode"));
 	}
 
 	[Fact]
