@@ -49,10 +49,6 @@ Score = 0;
 void Update() {
 	
 		
-Vector3 P1 = VehicleCar.transform.position;
-Vector3 P2 = SpawnPosition1.position;
-// MyQuater is computed every frame but never read below.
-Quaternion MyQuater = Quaternion.FromToRotation(P2, P1);
 
 
 

@@ -84,12 +84,6 @@ namespace UnityEngine
 			return From(N.Quaternion.CreateFromYawPitchRoll(y / Deg, x / Deg, z / Deg));
 		}
 
-		public static Quaternion FromToRotation(Vector3 fromDirection, Vector3 toDirection)
-		{
-			N.Vector3 f = fromDirection.num, t = toDirection.num;
-			return From(N.Quaternion.Normalize(new N.Quaternion(N.Vector3.Cross(f, t), f.Length() * t.Length() + N.Vector3.Dot(f, t))));
-		}
-
 		// Turns +z to the forward vector, with +y as near to upwards as it goes.
 		public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
 		{
