@@ -38,7 +38,7 @@ public class ScoreSystem : MonoBehaviour {
 		
 		// The countdown stops at game over and is then pinned to zero.
 		if(GameOver != true){
-			ReverseCountdownTimer = ReverseCountdownTimer -= Time.deltaTime;
+			ReverseCountdownTimer -= Time.deltaTime;
         }
         
 		if(GameOver == true){
