@@ -1,4 +1,4 @@
-// One test a job of ../shared/JOBS.md, each playing the game through the example's runner with the commands a player types.
+// One test for each thing the game offers a player, each playing the game through the example's runner with the commands a player types.
 using System;
 using System.IO;
 using System.Reflection;
@@ -10,12 +10,12 @@ using Xunit;
 // The game keeps its state in statics, so the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class Jobs
+public class PlayTests
 {
 	readonly StringWriter printed = new StringWriter();
 
 	// A fresh launch: nothing saved, the menus' statics as the game starts with them, the cars on the road.
-	public Jobs()
+	public PlayTests()
 	{
 		Console.SetOut(printed);
 		PlayerPrefs.DeleteAll();
